@@ -1,9 +1,6 @@
 namespace PlayControlLite {
     using System.Collections.Generic;
-    using Android.Nfc;
     using Android.Runtime;
-    using Android.Systems;
-    using Android.Text;
     using Android.Util;
     using Java.Net;
     using Java.Util;
@@ -127,7 +124,7 @@ namespace PlayControlLite {
                             foreach (string pairth in group) {
                                 string[] itempair = pairth.Split("=", 2);
                                 if (itempair.Length == 2) {
-                                    parsedMessage.Add(itempair[0].Trim(), itempair[1].Trim().Replace("^\"|\"$", "").Replace("([^\\\\])\\\\|^\\\\", "$1").Replace("\\\\\\\\", "\\\\"));
+                                    parsedMessage.Add(itempair[0].Trim(), Regex.Replace(Regex.Replace(Regex.Replace(itempair[1].Trim(), "^\"|\"$", ""), "([^\\\\])\\\\|^\\\\", "$1"), "\\\\\\\\", "\\\\"));
                                 }
                             }
                             break;

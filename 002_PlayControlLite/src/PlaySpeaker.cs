@@ -1,10 +1,8 @@
 namespace PlayControlLite {
     using System;
 
-    using Android.Net.Wifi;
     using Android.OS;
     using Android.Runtime;
-    using Android.Text.Format;
 
     using Newtonsoft.Json;
 

@@ -1,23 +1,5 @@
 using System;
 using Android.Runtime;
-using Java.Lang;
-using Java.IO;
-using Java.Util.Concurrent;
-using Java.Nio;
-using Android.Views;
-using Java.Nio.Channels;
-using Android.Content;
-using Java.Security;
-using Java.Util;
-using Javax.Net.Ssl;
-using Java.Net;
-using Java.Text;
-using Android.App;
-using Org.Apache.Http;
-using Java.Lang.Reflect;
-using Android.Graphics;
-using Org.Json;
-using Org.Apache.Http.Cookie;
 
 namespace AndroidAsync.Http
 {
@@ -41,7 +23,7 @@ namespace AndroidAsync.Http
         }
 
         [Register ("detachSocket", "()Lcom/elvavan/async/AsyncSocket;", "GetDetachSocketHandler")]
-        public override global::AndroidAsync.Http.IAsyncSocket DetachSocket ()
+        public override global::AndroidAsync.IAsyncSocket DetachSocket ()
         {
             // The method ID is looked up once on first use and cached in the static field; every
             // later call reuses it.
@@ -49,7 +31,7 @@ namespace AndroidAsync.Http
                 id_detachSocket = JNIEnv.GetMethodID (class_ref, "detachSocket", "()Lcom/elvavan/async/AsyncSocket;");
             // TransferLocalRef hands the JNI local reference returned by the call to the managed
             // wrapper, which then owns and releases it, so it must not be freed here.
-            return global::Java.Lang.Object.GetObject<AndroidAsync.Http.IAsyncSocket> (JNIEnv.CallObjectMethod (Handle, id_detachSocket), JniHandleOwnership.TransferLocalRef);
+            return global::Java.Lang.Object.GetObject<AndroidAsync.IAsyncSocket> (JNIEnv.CallObjectMethod (Handle, id_detachSocket), JniHandleOwnership.TransferLocalRef);
         }
     }
 }

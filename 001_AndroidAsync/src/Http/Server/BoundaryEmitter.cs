@@ -7,7 +7,7 @@ namespace AndroidAsync.Http.Server {
 	/// com/elvavan/async/http/server/BoundaryEmitter
 	/// </java-name>
 	[global::Android.Runtime.Register ("com/elvavan/async/http/server/BoundaryEmitter", DoNotGenerateAcw=true)]
-	public class BoundaryEmitter : global::AndroidAsync.Common.FilteredDataEmitter {
+	public class BoundaryEmitter : global::AndroidAsync.FilteredDataEmitter {
 		/// <java-name>
 		/// com/elvavan/async/http/server/BoundaryEmitter
 		/// </java-name>
