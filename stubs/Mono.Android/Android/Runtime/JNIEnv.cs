@@ -96,26 +96,6 @@ namespace Android.Runtime {
 			return r;
 		}
 
-		static float CF (int slot, IntPtr a, IntPtr b, IntPtr c, JValue* v)
-		{
-			var e = Handle;
-			var r = slot is > 63 and < 94
-				? ((delegate* unmanaged<IntPtr, IntPtr, IntPtr, IntPtr, JValue*, float>) F (e, slot)) (e, a, b, c, v)
-				: ((delegate* unmanaged<IntPtr, IntPtr, IntPtr, JValue*, float>) F (e, slot)) (e, a, b, v);
-			Check ();
-			return r;
-		}
-
-		static double CD (int slot, IntPtr a, IntPtr b, IntPtr c, JValue* v)
-		{
-			var e = Handle;
-			var r = slot is > 63 and < 94
-				? ((delegate* unmanaged<IntPtr, IntPtr, IntPtr, IntPtr, JValue*, double>) F (e, slot)) (e, a, b, c, v)
-				: ((delegate* unmanaged<IntPtr, IntPtr, IntPtr, JValue*, double>) F (e, slot)) (e, a, b, v);
-			Check ();
-			return r;
-		}
-
 		public static IntPtr CallObjectMethod (IntPtr o, IntPtr m, JValue* a) => (IntPtr) CL (36, o, m, IntPtr.Zero, a);
 		public static IntPtr CallObjectMethod (IntPtr o, IntPtr m, params JValue [] a) { fixed (JValue* p = a) return CallObjectMethod (o, m, p); }
 		public static IntPtr CallNonvirtualObjectMethod (IntPtr o, IntPtr c, IntPtr m, JValue* a) => (IntPtr) CL (66, o, c, m, a);
@@ -126,56 +106,18 @@ namespace Android.Runtime {
 		public static bool CallBooleanMethod (IntPtr o, IntPtr m, params JValue [] a) { fixed (JValue* p = a) return CallBooleanMethod (o, m, p); }
 		public static bool CallNonvirtualBooleanMethod (IntPtr o, IntPtr c, IntPtr m, JValue* a) => 0 != (byte) CL (69, o, c, m, a);
 		public static bool CallNonvirtualBooleanMethod (IntPtr o, IntPtr c, IntPtr m, params JValue [] a) { fixed (JValue* p = a) return CallNonvirtualBooleanMethod (o, c, m, p); }
-		public static bool CallStaticBooleanMethod (IntPtr c, IntPtr m, JValue* a) => 0 != (byte) CL (119, c, m, IntPtr.Zero, a);
-		public static bool CallStaticBooleanMethod (IntPtr c, IntPtr m, params JValue [] a) { fixed (JValue* p = a) return CallStaticBooleanMethod (c, m, p); }
-		public static sbyte CallByteMethod (IntPtr o, IntPtr m, JValue* a) => (sbyte) CL (42, o, m, IntPtr.Zero, a);
-		public static sbyte CallByteMethod (IntPtr o, IntPtr m, params JValue [] a) { fixed (JValue* p = a) return CallByteMethod (o, m, p); }
-		public static sbyte CallNonvirtualByteMethod (IntPtr o, IntPtr c, IntPtr m, JValue* a) => (sbyte) CL (72, o, c, m, a);
-		public static sbyte CallNonvirtualByteMethod (IntPtr o, IntPtr c, IntPtr m, params JValue [] a) { fixed (JValue* p = a) return CallNonvirtualByteMethod (o, c, m, p); }
-		public static sbyte CallStaticByteMethod (IntPtr c, IntPtr m, JValue* a) => (sbyte) CL (122, c, m, IntPtr.Zero, a);
-		public static sbyte CallStaticByteMethod (IntPtr c, IntPtr m, params JValue [] a) { fixed (JValue* p = a) return CallStaticByteMethod (c, m, p); }
-		public static char CallCharMethod (IntPtr o, IntPtr m, JValue* a) => (char) CL (45, o, m, IntPtr.Zero, a);
-		public static char CallCharMethod (IntPtr o, IntPtr m, params JValue [] a) { fixed (JValue* p = a) return CallCharMethod (o, m, p); }
-		public static char CallNonvirtualCharMethod (IntPtr o, IntPtr c, IntPtr m, JValue* a) => (char) CL (75, o, c, m, a);
-		public static char CallNonvirtualCharMethod (IntPtr o, IntPtr c, IntPtr m, params JValue [] a) { fixed (JValue* p = a) return CallNonvirtualCharMethod (o, c, m, p); }
-		public static char CallStaticCharMethod (IntPtr c, IntPtr m, JValue* a) => (char) CL (125, c, m, IntPtr.Zero, a);
-		public static char CallStaticCharMethod (IntPtr c, IntPtr m, params JValue [] a) { fixed (JValue* p = a) return CallStaticCharMethod (c, m, p); }
-		public static short CallShortMethod (IntPtr o, IntPtr m, JValue* a) => (short) CL (48, o, m, IntPtr.Zero, a);
-		public static short CallShortMethod (IntPtr o, IntPtr m, params JValue [] a) { fixed (JValue* p = a) return CallShortMethod (o, m, p); }
-		public static short CallNonvirtualShortMethod (IntPtr o, IntPtr c, IntPtr m, JValue* a) => (short) CL (78, o, c, m, a);
-		public static short CallNonvirtualShortMethod (IntPtr o, IntPtr c, IntPtr m, params JValue [] a) { fixed (JValue* p = a) return CallNonvirtualShortMethod (o, c, m, p); }
-		public static short CallStaticShortMethod (IntPtr c, IntPtr m, JValue* a) => (short) CL (128, c, m, IntPtr.Zero, a);
-		public static short CallStaticShortMethod (IntPtr c, IntPtr m, params JValue [] a) { fixed (JValue* p = a) return CallStaticShortMethod (c, m, p); }
 		public static int CallIntMethod (IntPtr o, IntPtr m, JValue* a) => (int) CL (51, o, m, IntPtr.Zero, a);
 		public static int CallIntMethod (IntPtr o, IntPtr m, params JValue [] a) { fixed (JValue* p = a) return CallIntMethod (o, m, p); }
 		public static int CallNonvirtualIntMethod (IntPtr o, IntPtr c, IntPtr m, JValue* a) => (int) CL (81, o, c, m, a);
 		public static int CallNonvirtualIntMethod (IntPtr o, IntPtr c, IntPtr m, params JValue [] a) { fixed (JValue* p = a) return CallNonvirtualIntMethod (o, c, m, p); }
 		public static int CallStaticIntMethod (IntPtr c, IntPtr m, JValue* a) => (int) CL (131, c, m, IntPtr.Zero, a);
 		public static int CallStaticIntMethod (IntPtr c, IntPtr m, params JValue [] a) { fixed (JValue* p = a) return CallStaticIntMethod (c, m, p); }
-		public static long CallLongMethod (IntPtr o, IntPtr m, JValue* a) => CL (54, o, m, IntPtr.Zero, a);
-		public static long CallLongMethod (IntPtr o, IntPtr m, params JValue [] a) { fixed (JValue* p = a) return CallLongMethod (o, m, p); }
-		public static long CallNonvirtualLongMethod (IntPtr o, IntPtr c, IntPtr m, JValue* a) => CL (84, o, c, m, a);
-		public static long CallNonvirtualLongMethod (IntPtr o, IntPtr c, IntPtr m, params JValue [] a) { fixed (JValue* p = a) return CallNonvirtualLongMethod (o, c, m, p); }
 		public static long CallStaticLongMethod (IntPtr c, IntPtr m, JValue* a) => CL (134, c, m, IntPtr.Zero, a);
 		public static long CallStaticLongMethod (IntPtr c, IntPtr m, params JValue [] a) { fixed (JValue* p = a) return CallStaticLongMethod (c, m, p); }
-		public static float CallFloatMethod (IntPtr o, IntPtr m, JValue* a) => CF (57, o, m, IntPtr.Zero, a);
-		public static float CallFloatMethod (IntPtr o, IntPtr m, params JValue [] a) { fixed (JValue* p = a) return CallFloatMethod (o, m, p); }
-		public static float CallNonvirtualFloatMethod (IntPtr o, IntPtr c, IntPtr m, JValue* a) => CF (87, o, c, m, a);
-		public static float CallNonvirtualFloatMethod (IntPtr o, IntPtr c, IntPtr m, params JValue [] a) { fixed (JValue* p = a) return CallNonvirtualFloatMethod (o, c, m, p); }
-		public static float CallStaticFloatMethod (IntPtr c, IntPtr m, JValue* a) => CF (137, c, m, IntPtr.Zero, a);
-		public static float CallStaticFloatMethod (IntPtr c, IntPtr m, params JValue [] a) { fixed (JValue* p = a) return CallStaticFloatMethod (c, m, p); }
-		public static double CallDoubleMethod (IntPtr o, IntPtr m, JValue* a) => CD (60, o, m, IntPtr.Zero, a);
-		public static double CallDoubleMethod (IntPtr o, IntPtr m, params JValue [] a) { fixed (JValue* p = a) return CallDoubleMethod (o, m, p); }
-		public static double CallNonvirtualDoubleMethod (IntPtr o, IntPtr c, IntPtr m, JValue* a) => CD (90, o, c, m, a);
-		public static double CallNonvirtualDoubleMethod (IntPtr o, IntPtr c, IntPtr m, params JValue [] a) { fixed (JValue* p = a) return CallNonvirtualDoubleMethod (o, c, m, p); }
-		public static double CallStaticDoubleMethod (IntPtr c, IntPtr m, JValue* a) => CD (140, c, m, IntPtr.Zero, a);
-		public static double CallStaticDoubleMethod (IntPtr c, IntPtr m, params JValue [] a) { fixed (JValue* p = a) return CallStaticDoubleMethod (c, m, p); }
 		public static void CallVoidMethod (IntPtr o, IntPtr m, JValue* a) => CL (63, o, m, IntPtr.Zero, a);
 		public static void CallVoidMethod (IntPtr o, IntPtr m, params JValue [] a) { fixed (JValue* p = a) CallVoidMethod (o, m, p); }
 		public static void CallNonvirtualVoidMethod (IntPtr o, IntPtr c, IntPtr m, JValue* a) => CL (93, o, c, m, a);
 		public static void CallNonvirtualVoidMethod (IntPtr o, IntPtr c, IntPtr m, params JValue [] a) { fixed (JValue* p = a) CallNonvirtualVoidMethod (o, c, m, p); }
-		public static void CallStaticVoidMethod (IntPtr c, IntPtr m, JValue* a) => CL (143, c, m, IntPtr.Zero, a);
-		public static void CallStaticVoidMethod (IntPtr c, IntPtr m, params JValue [] a) { fixed (JValue* p = a) CallStaticVoidMethod (c, m, p); }
 
 		internal static byte [] U (string s) => Encoding.UTF8.GetBytes (s + "\0");
 
@@ -232,15 +174,8 @@ namespace Android.Runtime {
 		}
 
 		public static IntPtr GetObjectField (IntPtr jobject, IntPtr jfieldID) => P (95, jobject, jfieldID);
-		public static bool GetBooleanField (IntPtr jobject, IntPtr jfieldID) => (byte) P (96, jobject, jfieldID) != 0;
-		public static int GetIntField (IntPtr jobject, IntPtr jfieldID) => (int) P (100, jobject, jfieldID);
-		public static long GetLongField (IntPtr jobject, IntPtr jfieldID) => (long) P (101, jobject, jfieldID);
 		public static IntPtr GetStaticObjectField (IntPtr jclass, IntPtr jfieldID) => P (145, jclass, jfieldID);
-		public static int GetStaticIntField (IntPtr jclass, IntPtr jfieldID) => (int) P (150, jclass, jfieldID);
 		public static void SetField (IntPtr jobject, IntPtr jfieldID, IntPtr val) => P (104, jobject, jfieldID, val);
-		public static void SetField (IntPtr jobject, IntPtr jfieldID, bool val) => P (105, jobject, jfieldID, val ? 1 : 0);
-		public static void SetField (IntPtr jobject, IntPtr jfieldID, int val) => P (109, jobject, jfieldID, val);
-		public static void SetField (IntPtr jobject, IntPtr jfieldID, long val) => P (110, jobject, jfieldID, (IntPtr) val);
 
 		public static IntPtr NewString (string text)
 		{

@@ -1,17 +1,11 @@
 // Stand-in for Xamarin.Android's JavaList / JavaList<T>: converts between java.util.List and managed lists (as copies).
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 
 namespace Android.Runtime {
 
 	public class JavaList {
-		public static IList FromJniHandle (IntPtr handle, JniHandleOwnership transfer) =>
-			(IList) JavaList<Java.Lang.Object>.FromJniHandle (handle, transfer);
-
-		public static IntPtr ToLocalJniHandle (IList items) => items == null ? IntPtr.Zero : ToJava (items.Cast<object> ());
-
 		internal static object FromJava (IntPtr item, Type type) =>
 			type == typeof (string) ? JNIEnv.GetString (item, JniHandleOwnership.TransferLocalRef) : Peers.Get (item, JniHandleOwnership.TransferLocalRef, type);
 

@@ -9,25 +9,15 @@ namespace Android.Runtime {
 	[StructLayout (LayoutKind.Explicit)]
 	public struct JValue {
 		[FieldOffset (0)] byte z;
-		[FieldOffset (0)] sbyte b;
 		[FieldOffset (0)] char c;
-		[FieldOffset (0)] short s;
 		[FieldOffset (0)] int i;
 		[FieldOffset (0)] long j;
-		[FieldOffset (0)] float f;
-		[FieldOffset (0)] double d;
 		[FieldOffset (0)] IntPtr l;
 
-		public static JValue Zero = new JValue (IntPtr.Zero);
-
 		public JValue (bool value) { this = default; z = (byte) (value ? 1 : 0); }
-		public JValue (sbyte value) { this = default; b = value; }
 		public JValue (char value) { this = default; c = value; }
-		public JValue (short value) { this = default; s = value; }
 		public JValue (int value) { this = default; i = value; }
 		public JValue (long value) { this = default; j = value; }
-		public JValue (float value) { this = default; f = value; }
-		public JValue (double value) { this = default; d = value; }
 		public JValue (IntPtr value) { this = default; l = value; }
 		public JValue (IJavaObject value) : this (value == null ? IntPtr.Zero : value.Handle) { }
 	}
@@ -55,7 +45,6 @@ namespace Android.Runtime {
 		public string Signature { get; set; }
 		public string Connector { get; set; }
 		public bool DoNotGenerateAcw { get; set; }
-		public int ApiSince { get; set; }
 	}
 
 	public static class JNINativeWrapper {

@@ -17,13 +17,6 @@ namespace Org.Json {
 		{
 		}
 
-		[Register (".ctor", "()V", "")]
-		public JSONObject () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
-		{
-			SetHandle (JNIEnv.StartCreateInstance (GetType (), "()V"), JniHandleOwnership.TransferLocalRef);
-			JNIEnv.FinishCreateInstance (Handle, "()V");
-		}
-
 		[Register (".ctor", "(Ljava/lang/String;)V", "")]
 		public JSONObject (string json) : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
@@ -36,28 +29,12 @@ namespace Org.Json {
 			}
 		}
 
-		string Call (string method, string name, string signature)
-		{
-			IntPtr native_name = JNIEnv.NewString (name);
-			try {
-				return JNIEnv.GetString (JNIEnv.CallObjectMethod (Handle, JNIEnv.Mid ("org/json/JSONObject", method, signature), new JValue (native_name)), JniHandleOwnership.TransferLocalRef);
-			} finally {
-				JNIEnv.DeleteLocalRef (native_name);
-			}
-		}
-
 		[Register ("getString", "(Ljava/lang/String;)Ljava/lang/String;", "")]
-		public virtual string GetString (string name) => Call ("getString", name, "(Ljava/lang/String;)Ljava/lang/String;");
-
-		[Register ("optString", "(Ljava/lang/String;)Ljava/lang/String;", "")]
-		public virtual string OptString (string name) => Call ("optString", name, "(Ljava/lang/String;)Ljava/lang/String;");
-
-		[Register ("has", "(Ljava/lang/String;)Z", "")]
-		public virtual bool Has (string name)
+		public virtual string GetString (string name)
 		{
 			IntPtr native_name = JNIEnv.NewString (name);
 			try {
-				return JNIEnv.CallBooleanMethod (Handle, JNIEnv.Mid ("org/json/JSONObject", "has", "(Ljava/lang/String;)Z"), new JValue (native_name));
+				return JNIEnv.GetString (JNIEnv.CallObjectMethod (Handle, JNIEnv.Mid ("org/json/JSONObject", "getString", "(Ljava/lang/String;)Ljava/lang/String;"), new JValue (native_name)), JniHandleOwnership.TransferLocalRef);
 			} finally {
 				JNIEnv.DeleteLocalRef (native_name);
 			}
