@@ -22,24 +22,6 @@ namespace AndroidAsync {
 		{
 		}
 
-		static IntPtr id_ctor;
-		[Register (".ctor", "()V", "")]
-		public unsafe ByteBufferList () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
-		{
-			if (Handle != IntPtr.Zero)
-				return;
-
-			if (GetType () != typeof (ByteBufferList)) {
-				SetHandle (JNIEnv.StartCreateInstance (GetType (), "()V"), JniHandleOwnership.TransferLocalRef);
-				JNIEnv.FinishCreateInstance (Handle, "()V");
-				return;
-			}
-			if (id_ctor == IntPtr.Zero)
-				id_ctor = JNIEnv.GetMethodID (class_ref, "<init>", "()V");
-			SetHandle (JNIEnv.StartCreateInstance (class_ref, id_ctor), JniHandleOwnership.TransferLocalRef);
-			JNIEnv.FinishCreateInstance (Handle, class_ref, id_ctor);
-		}
-
 		static IntPtr id_ctor_arrayB;
 		[Register (".ctor", "([B)V", "")]
 		public unsafe ByteBufferList (byte[] buf) : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)

@@ -66,54 +66,5 @@ namespace AndroidAsync.Http {
 				JNIEnv.DeleteLocalRef (native_value);
 			}
 		}
-
-		static IntPtr id_setHeader_Ljava_lang_String_Ljava_lang_String_;
-		[Register ("setHeader", "(Ljava/lang/String;Ljava/lang/String;)Lcom/elvavan/async/http/AsyncHttpRequest;", "")]
-		public unsafe global::AndroidAsync.Http.AsyncHttpRequest SetHeader (string name, string value)
-		{
-			if (id_setHeader_Ljava_lang_String_Ljava_lang_String_ == IntPtr.Zero)
-				id_setHeader_Ljava_lang_String_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "setHeader", "(Ljava/lang/String;Ljava/lang/String;)Lcom/elvavan/async/http/AsyncHttpRequest;");
-			IntPtr native_name = JNIEnv.NewString (name);
-			IntPtr native_value = JNIEnv.NewString (value);
-			try {
-				JValue* __args = stackalloc JValue [2];
-				__args [0] = new JValue (native_name);
-				__args [1] = new JValue (native_value);
-				return global::Java.Lang.Object.GetObject<global::AndroidAsync.Http.AsyncHttpRequest> (JNIEnv.CallObjectMethod (Handle, id_setHeader_Ljava_lang_String_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
-			} finally {
-				JNIEnv.DeleteLocalRef (native_name);
-				JNIEnv.DeleteLocalRef (native_value);
-			}
-		}
-
-		static IntPtr id_getHeaders;
-		public unsafe global::AndroidAsync.Http.Headers Headers {
-			[Register ("getHeaders", "()Lcom/elvavan/async/http/Headers;", "")]
-			get {
-				if (id_getHeaders == IntPtr.Zero)
-					id_getHeaders = JNIEnv.GetMethodID (class_ref, "getHeaders", "()Lcom/elvavan/async/http/Headers;");
-				return global::Java.Lang.Object.GetObject<global::AndroidAsync.Http.Headers> (JNIEnv.CallObjectMethod (Handle, id_getHeaders), JniHandleOwnership.TransferLocalRef);
-			}
-		}
-
-		static IntPtr id_getUri;
-		public unsafe global::Java.Net.URI Uri {
-			[Register ("getUri", "()Ljava/net/URI;", "")]
-			get {
-				if (id_getUri == IntPtr.Zero)
-					id_getUri = JNIEnv.GetMethodID (class_ref, "getUri", "()Ljava/net/URI;");
-				return global::Java.Lang.Object.GetObject<global::Java.Net.URI> (JNIEnv.CallObjectMethod (Handle, id_getUri), JniHandleOwnership.TransferLocalRef);
-			}
-		}
-
-		static IntPtr id_getMethod;
-		public unsafe string Method {
-			[Register ("getMethod", "()Ljava/lang/String;", "")]
-			get {
-				if (id_getMethod == IntPtr.Zero)
-					id_getMethod = JNIEnv.GetMethodID (class_ref, "getMethod", "()Ljava/lang/String;");
-				return JNIEnv.GetString (JNIEnv.CallObjectMethod (Handle, id_getMethod), JniHandleOwnership.TransferLocalRef);
-			}
-		}
 	}
 }

@@ -40,25 +40,6 @@ namespace AndroidAsync.Http {
 			JNIEnv.FinishCreateInstance (Handle, class_ref, id_ctor);
 		}
 
-		static IntPtr id_add_Ljava_lang_String_Ljava_lang_String_;
-		[Register ("add", "(Ljava/lang/String;Ljava/lang/String;)Lcom/elvavan/async/http/Headers;", "")]
-		public unsafe global::AndroidAsync.Http.Headers Add (string header, string value)
-		{
-			if (id_add_Ljava_lang_String_Ljava_lang_String_ == IntPtr.Zero)
-				id_add_Ljava_lang_String_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "add", "(Ljava/lang/String;Ljava/lang/String;)Lcom/elvavan/async/http/Headers;");
-			IntPtr native_header = JNIEnv.NewString (header);
-			IntPtr native_value = JNIEnv.NewString (value);
-			try {
-				JValue* __args = stackalloc JValue [2];
-				__args [0] = new JValue (native_header);
-				__args [1] = new JValue (native_value);
-				return global::Java.Lang.Object.GetObject<global::AndroidAsync.Http.Headers> (JNIEnv.CallObjectMethod (Handle, id_add_Ljava_lang_String_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
-			} finally {
-				JNIEnv.DeleteLocalRef (native_header);
-				JNIEnv.DeleteLocalRef (native_value);
-			}
-		}
-
 		static IntPtr id_set_Ljava_lang_String_Ljava_lang_String_;
 		[Register ("set", "(Ljava/lang/String;Ljava/lang/String;)Lcom/elvavan/async/http/Headers;", "")]
 		public unsafe global::AndroidAsync.Http.Headers Set (string header, string value)
@@ -91,16 +72,6 @@ namespace AndroidAsync.Http {
 				return JNIEnv.GetString (JNIEnv.CallObjectMethod (Handle, id_get_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
 			} finally {
 				JNIEnv.DeleteLocalRef (native_header);
-			}
-		}
-
-		static IntPtr id_getMultiMap;
-		public unsafe global::AndroidAsync.Http.Multimap MultiMap {
-			[Register ("getMultiMap", "()Lcom/elvavan/async/http/Multimap;", "")]
-			get {
-				if (id_getMultiMap == IntPtr.Zero)
-					id_getMultiMap = JNIEnv.GetMethodID (class_ref, "getMultiMap", "()Lcom/elvavan/async/http/Multimap;");
-				return global::Java.Lang.Object.GetObject<global::AndroidAsync.Http.Multimap> (JNIEnv.CallObjectMethod (Handle, id_getMultiMap), JniHandleOwnership.TransferLocalRef);
 			}
 		}
 	}

@@ -114,23 +114,29 @@ namespace PlayControlLite.Tests.Binding {
 		}
 
 		[Fact]
-		public void Continuation_RunsStepsInOrder_WaitsForADependentFuture_ThenCallsCompleted_AndCancels ()
+		public void Continuation_RunsStepsInOrder_WaitsForDependentFutures_ThenCallsCompleted_AndCancels ()
 		{
 			var log = new List<string> ();
 			Step step (string name) => new Step ((c, next) => { log.Add (name); next.OnCompleted (null); });
 			var src = new Source ();
 			var future = new FutureOf (r => { log.Add ("future " + r.JavaCast<ByteBufferList> ().ReadString ()); return null; });
 			future.SetParent (new ByteBufferListParser ().Parse (src));
+			var parsed = new Source ();
+			var parse = new ByteBufferListParser ().Parse (parsed).JavaCast<IDependentFuture> ();
+			var ready = new Ready ();
 			var inner = new Continuation ().Add (step ("inner"));
 			var done = new Done ();
 			var outer = new Continuation (done);
-			outer.Add (step ("b")).Insert (step ("a")).Add (future).Add (inner).Add (step ("c"));
+			outer.Add (step ("b")).Insert (step ("a")).Add (future).Add (parse).Add (ready).Add (inner).Add (step ("c"));
+			Assert.Same (outer, ready.Parent);
 
 			outer.Run ();
 			Assert.Equal (new [] { "a", "b" }, log);
 			Assert.False (done.Result.Task.IsCompleted);
 			src.Feed ("x");
 			src.End (null);
+			Assert.False (done.Result.Task.IsCompleted);
+			parsed.End (null);
 			Assert.Null (done.Wait ());
 			Assert.Equal (new [] { "a", "b", "future x", "inner", "c" }, log);
 
@@ -290,6 +296,11 @@ namespace PlayControlLite.Tests.Binding {
 			Assert.IsType<ByteBufferList> (Wait.Parse (new ByteBufferListParser (), "x").Get ());
 			Assert.IsType<Header> (new HeaderReader ().ReadHeader (new ByteBufferList (new byte [] { 0, 0, 0, 1, 97, 0, 0, 0, 0 }), 9) [0]);
 			Assert.IsType<ByteString> (Header.Version);
+			var reader = Android.Runtime.JNIEnv.FindClass ("com/elvavan/async/http/spdy/HpackDraft08$Reader");
+			var init = Android.Runtime.JNIEnv.GetMethodID (reader, "<init>", "()V");
+			var handle = Android.Runtime.JNIEnv.StartCreateInstance (reader, init);
+			Android.Runtime.JNIEnv.FinishCreateInstance (handle, reader, init);
+			Assert.IsType<HpackDraft08.Reader> (Java.Lang.Object.GetObject<Java.Lang.Object> (handle, Android.Runtime.JniHandleOwnership.TransferLocalRef));
 
 			var c = new Continuation ();
 			Continuation seen = null;

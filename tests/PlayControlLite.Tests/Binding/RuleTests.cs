@@ -50,6 +50,19 @@ namespace PlayControlLite.Tests.Binding {
 		}
 
 		[Fact]
+		public void ParserWrite_OfAnotherJavaClass_FailsTheCast_AndNothingIsWritten ()
+		{
+			var json = new Org.Json.JSONObject ("{}");
+			var sink = new Sink ();
+			var done = new Done ();
+			Assert.Throws<InvalidCastException> (() => ((IAsyncParser) new JSONObjectParser ()).Write (sink, new ByteBufferList (new byte [1]), done));
+			Assert.Throws<InvalidCastException> (() => ((IAsyncParser) new ByteBufferListParser ()).Write (sink, json, done));
+			Assert.Throws<InvalidCastException> (() => ((IAsyncParser) new DocumentParser ()).Write (sink, json, done));
+			Assert.Equal ("", sink.Text);
+			Assert.Equal (0, done.Calls);
+		}
+
+		[Fact]
 		public void Continuation_StopsAtAFailingStep_AndHandsItsErrorToTheCompletedCallback ()
 		{
 			var log = new List<string> ();

@@ -130,6 +130,17 @@ namespace PlayControlLite.Tests.Binding {
 		protected override IFuture Convert (Java.Lang.Object result) => f (result);
 	}
 
+	// A future that is done from the start, as a caller's own; it keeps the parent Java hands it.
+	sealed class Ready : Java.Lang.Object, IDependentFuture {
+		public ICancellable Parent;
+		public IDependentCancellable SetParent (ICancellable parent) { Parent = parent; return this; }
+		public Java.Lang.Object Get () => null;
+		public Java.Lang.Object TryGet () => null;
+		public bool Cancel () => false;
+		public bool IsDone => true;
+		public bool IsCancelled => false;
+	}
+
 	sealed class Texts : Java.Lang.Object, IWebSocketStringCallback, IWebSocketPongCallback {
 		public readonly System.Collections.Concurrent.BlockingCollection<string> Got = new System.Collections.Concurrent.BlockingCollection<string> ();
 		public void OnStringAvailable (string s) => Got.Add (s);

@@ -88,10 +88,10 @@ namespace Java.Interop {
 				return null;
 			// The mapping value is a managed type name such as
 			// "AndroidAsync.Http.AsyncHttpClient/DownloadCallback", where '/' separates a nested
-			// type from its enclosing type. Type.GetType resolves nested types with '+', and a
-			// name without an assembly qualifier is searched only in the calling assembly and the
-			// core library, so it can return null here too.
-			return System.Type.GetType (managedType);
+			// type from its enclosing type; Type.GetType wants '+' there. A name without an
+			// assembly qualifier is searched only in the calling assembly and the core library,
+			// so a type that this assembly does not hold gives null.
+			return System.Type.GetType (managedType.Replace ('/', '+'));
 		}
 
 		static System.Type lookup_com_elvavan_async_package (string klass)

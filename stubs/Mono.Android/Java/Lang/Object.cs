@@ -54,11 +54,5 @@ namespace Java.Lang {
 
 		public override string ToString () => handle == IntPtr.Zero ? base.ToString () :
 			JNIEnv.GetString (JNIEnv.CallObjectMethod (handle, JNIEnv.Mid ("java/lang/Object", "toString", "()Ljava/lang/String;")), JniHandleOwnership.TransferLocalRef);
-
-		public override bool Equals (object obj) => ReferenceEquals (this, obj) || handle != IntPtr.Zero && obj is IJavaObject o &&
-			JNIEnv.CallBooleanMethod (handle, JNIEnv.Mid ("java/lang/Object", "equals", "(Ljava/lang/Object;)Z"), new JValue (o));
-
-		public override int GetHashCode () => handle == IntPtr.Zero ? base.GetHashCode () :
-			JNIEnv.CallIntMethod (handle, JNIEnv.Mid ("java/lang/Object", "hashCode", "()I"));
 	}
 }

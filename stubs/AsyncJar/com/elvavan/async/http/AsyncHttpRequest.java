@@ -17,21 +17,12 @@ public class AsyncHttpRequest {
         return uri;
     }
 
-    public String getMethod() {
-        return method;
-    }
-
     public Headers getHeaders() {
         return headers;
     }
 
     public AsyncHttpRequest addHeader(String name, String value) {
         headers.add(name, value);
-        return this;
-    }
-
-    public AsyncHttpRequest setHeader(String name, String value) {
-        headers.set(name, value);
         return this;
     }
 }
