@@ -8,4 +8,4 @@ dotnet build PlayControlLite.slnx -v q -nologo >&2
 exec stubs/netns sh -c 'sleep infinity | dotnet stubs/Speaker/bin/Debug/net10.0/Speaker.dll "$@" > speaker.log 2>&1 & speaker=$!
   sleep 2
   DOTNET_EnableAlternateStackCheck=1 dotnet stubs/AndroidHost/bin/Debug/net10.0/AndroidHost.dll
-  kill $speaker; wait $speaker; pkill -P $$ sleep' sh "$@"
+  kill $speaker; pkill -P $$ sleep; wait' sh "$@"
