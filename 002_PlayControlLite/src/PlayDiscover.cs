@@ -76,8 +76,8 @@ namespace PlayControlLite {
         { 
             // A handler must be attached before discovery runs, because invoking an event with no
             // handlers throws. The sender is discoveredGroups itself, so handlers see the live
-            // dictionary.
-            PlayListChanged.Invoke(discoveredGroups, null);
+            // dictionary, locked against the other discovery task while they run.
+            lock (discoveredGroups) PlayListChanged.Invoke(discoveredGroups, null);
         }
         
         /// <summary>
@@ -124,7 +124,7 @@ namespace PlayControlLite {
                             foreach (string pairth in group) {
                                 string[] itempair = pairth.Split("=", 2);
                                 if (itempair.Length == 2) {
-                                    parsedMessage.Add(itempair[0].Trim(), Regex.Replace(Regex.Replace(Regex.Replace(itempair[1].Trim(), "^\"|\"$", ""), "([^\\\\])\\\\|^\\\\", "$1"), "\\\\\\\\", "\\\\"));
+                                    parsedMessage.Add(itempair[0].Trim(), Regex.Replace(Regex.Replace(Regex.Replace(itempair[1].Trim(), "^\"|\"$", ""), "([^\\\\])\\\\|^\\\\", "$1"), "\\\\\\\\", "\\"));
                                 }
                             }
                             break;
@@ -180,7 +180,8 @@ namespace PlayControlLite {
 
 
         /// <summary>
-        /// multiCast only changes the log tag. Replies and announcements are handled the same way.
+        /// multiCast only changes the log tag. Replies and announcements are handled the same way,
+        /// one at a time: both tasks call this under a lock on discoveredGroups.
         /// </summary>
         private void processSsdp(string message, bool multiCast)
         {
@@ -284,7 +285,7 @@ namespace PlayControlLite {
                     {
                         multicastSocket.Receive(receivePacket);
                         string ssdpmessage = new string((System.Text.Encoding.UTF8.GetChars(receivePacket.GetData())), receivePacket.Offset, receivePacket.Length);
-                        processSsdp(ssdpmessage, true);
+                        lock (discoveredGroups) processSsdp(ssdpmessage, true);
                     }
                     catch (SocketTimeoutException)
                     {
@@ -385,7 +386,7 @@ namespace PlayControlLite {
                         udpSocket.Receive(receivePacket);
                         messageResponse = new string((System.Text.Encoding.UTF8.GetChars(receivePacket.GetData())), receivePacket.Offset, receivePacket.Length);
 
-                        processSsdp(messageResponse, false);
+                        lock (discoveredGroups) processSsdp(messageResponse, false);
 
                     }
                     catch (SocketTimeoutException)

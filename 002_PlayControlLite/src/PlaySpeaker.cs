@@ -225,13 +225,14 @@ namespace PlayControlLite {
         private BaseMessage SetBass(int basslevel)
         {
             String command = SETBASS_CMD;
-            BaseMessage setMessage = new BaseMessage(GROUP_VOLUME_NS, command);
-            setMessage.getHeader().setNamespace(GROUP_VOLUME_NS + ":1");
+            // Bass is a setting of the group's player, so it goes to that player under the player
+            // volume namespace, in its own bass field.
+            BaseMessage setMessage = new BaseMessage(PLAYER_VOLUME_NS, command);
+            setMessage.getHeader().setNamespace(PLAYER_VOLUME_NS + ":1");
             setMessage.getHeader().setCommand(command);
-            // Bass reuses VolBody, so the bass level travels in the volume field. The message
-            // differs from setVolume only in its command name.
-            VolBody body = new VolBody();
-            body.SetVolume(basslevel);
+            setMessage.getHeader().setSpeakerId(_playerId);
+            BassBody body = new BassBody();
+            body.SetBass(basslevel);
             setMessage.setBody(body); 
             return setMessage;
         }
@@ -398,6 +399,18 @@ public class VolBody : CommandBody
 }
 
 
+public class BassBody : CommandBody
+{
+    private   int bass;
+
+    public void SetBass(int bass)
+    {
+        this.bass = bass;
+    }
+
+}
+
+
     public class VolRelBody : CommandBody
     {
         private   int volumeDelta;
@@ -558,9 +571,8 @@ public class BaseMessage : MessageInterface {
         }
 
         /// <summary>
-        /// sessionId and cmdId are ignored. Every compared field on this instance must be non-null,
-        /// or Equals throws NullReferenceException; playerId, for example, is never set by the
-        /// two-argument constructor.
+        /// sessionId and cmdId are ignored. The ids may be null, as the two-argument constructor
+        /// leaves them, and two null ids are equal.
         /// </summary>
         public   override bool Equals(object commandHeader)  
         { 
@@ -571,9 +583,9 @@ public class BaseMessage : MessageInterface {
 
             return nameSpace.Equals(that.getNamespace())
             && command.Equals(that.getCommand())
-            && groupId.Equals(that.getGroupId())
-            && playerId.Equals(that.getSpeakerId())
-            && householdId.Equals(that.getHouseholdId());
+            && string.Equals(groupId, that.getGroupId())
+            && string.Equals(playerId, that.getSpeakerId())
+            && string.Equals(householdId, that.getHouseholdId());
         }
     }
 

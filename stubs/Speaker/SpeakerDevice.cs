@@ -182,7 +182,8 @@ namespace Speaker {
 
         static readonly Dictionary<string, string[]> Commands = new Dictionary<string, string[]> {
             ["playback:1"] = new[] { "play", "pause", "skipToNextTrack", "skipToPreviousTrack", "subscribe", "unsubscribe" },
-            ["groupVolume:1"] = new[] { "setVolume", "setRelativeVolume", "setMute", "setBass", "subscribe", "unsubscribe" },
+            ["groupVolume:1"] = new[] { "setVolume", "setRelativeVolume", "setMute", "subscribe", "unsubscribe" },
+            ["playerVolume:1"] = new[] { "setBass" },
             ["favorites:1"] = new[] { "getFavorites", "loadFavorite" },
             ["groups:1"] = new[] { "subscribe", "unsubscribe" },
             ["playbackMetadata:1"] = new[] { "subscribe", "unsubscribe" },
@@ -211,7 +212,7 @@ namespace Speaker {
         // Event body for namespace ns of group g (null for household namespaces), with its event type.
         (string type, JsonObject body) EventOf(string ns, SpeakerGroup g) => ns switch {
             "playback:1" => ("playbackStatus", PlaybackBody(g)),
-            "groupVolume:1" => ("groupVolume", VolumeBody(g)),
+            "groupVolume:1" or "playerVolume:1" => (ns[..^2], VolumeBody(g)),
             "playbackMetadata:1" => ("metadataStatus", new JsonObject { ["track"] = TrackBody(g) }),
             _ => ("groups", GroupsBody()),
         };
@@ -234,7 +235,8 @@ namespace Speaker {
             JsonNode answer = new JsonObject();
             bool household = ns == "favorites:1" || ns == "groups:1";
             lock (gate) {
-                SpeakerGroup g = Groups.FirstOrDefault(x => x.Id == gid);
+                // Player commands name the group's player, the others the group.
+                SpeakerGroup g = Groups.FirstOrDefault(x => ns == "playerVolume:1" ? x.PlayerId == (string)head["playerId"] : x.Id == gid);
                 if (ns == "favorites:1") g ??= Groups[0];
                 if (!Commands.TryGetValue(ns ?? "", out string[] cmds))
                     answer = Error(h, "ERROR_UNSUPPORTED_NAMESPACE", $"namespace {ns} is not supported");
@@ -252,7 +254,7 @@ namespace Speaker {
                     h["type"] = "favoritesList";
                     answer = new JsonObject { ["items"] = new JsonArray(Favorites.Select(f => (JsonNode)new JsonObject { ["id"] = f.Id, ["name"] = f.Name }).ToArray()) };
                 } else {
-                    bool vol = ns == "groupVolume:1";
+                    bool vol = ns == "groupVolume:1" || ns == "playerVolume:1";
                     string before = (vol ? VolumeBody(g) : PlaybackBody(g)).ToJsonString(), track = TrackBody(g).ToJsonString();
                     int? num(string name) => body[name] is JsonValue v && v.TryGetValue(out int n) ? n : null;
                     switch (cmd) {
@@ -272,7 +274,7 @@ namespace Speaker {
                             if (body["playFav"] is JsonValue p && p.TryGetValue(out bool play)) g.Playing = play;
                             break;
                         default: // setVolume, setRelativeVolume, setBass
-                            int? n = num(cmd == "setRelativeVolume" ? "volumeDelta" : "volume");
+                            int? n = num(cmd == "setRelativeVolume" ? "volumeDelta" : cmd == "setBass" ? "bass" : "volume");
                             if (n == null) answer = Error(h, "ERROR_INVALID_PARAMETER", "number is missing");
                             else if (cmd == "setBass") g.Bass = Math.Clamp(n.Value, -10, 10);
                             else g.Volume = Math.Clamp(cmd == "setVolume" ? n.Value : g.Volume + n.Value, 0, 100);
@@ -280,9 +282,9 @@ namespace Speaker {
                     }
                     if ((bool)h["success"]) {
                         JsonObject now = vol ? VolumeBody(g) : PlaybackBody(g);
-                        h["type"] = vol ? "groupVolume" : "playbackStatus";
+                        h["type"] = vol ? ns[..^2] : "playbackStatus";
                         outs.Add((from, Frame(h, now)));
-                        if (now.ToJsonString() != before) outs.AddRange(Events(vol ? "groupVolume:1" : "playback:1", g));
+                        if (now.ToJsonString() != before) outs.AddRange(Events(vol ? ns : "playback:1", g));
                         if (TrackBody(g).ToJsonString() != track) outs.AddRange(Events("playbackMetadata:1", g));
                         return outs;
                     }

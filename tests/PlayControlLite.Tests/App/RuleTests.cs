@@ -31,13 +31,13 @@ namespace PlayControlLite.Tests.App {
 			AppRun.WaitFor (() => {
 				udp.Send (Notify ("PLAYER_B", "ssdp:byebye", Target, "\"Bye\""), to);
 				udp.Send (Notify ("PLAYER_O", "ssdp:alive", "urn:other:service:Group:1", "\"Other\""), to);
-				udp.Send (Notify ("PLAYER_A", "ssdp:alive", Target, "\"Tom\\\"s Room\""), to);
+				udp.Send (Notify ("PLAYER_A", "ssdp:alive", Target, "\"Tom\\\"s\\\\\\\\Room\""), to);
 				return discover.discoveredGroups.ContainsKey ("PLAYER_A");
 			}, "announcement read");
 			Assert.False (discover.discoveredGroups.ContainsKey ("PLAYER_B"));
 			Assert.False (discover.discoveredGroups.ContainsKey ("PLAYER_O"));
 			Dictionary<string, string> g = discover.discoveredGroups ["PLAYER_A"];
-			Assert.Equal ("Tom\"s Room", g [PlayDiscover.GROUP_NAME_KEY]);
+			Assert.Equal ("Tom\"s\\\\Room", g [PlayDiscover.GROUP_NAME_KEY]);
 			Assert.Equal ("PLAYER_A:1", g [PlayDiscover.GROUP_ID_KEY]);
 			Assert.Equal ("ws://127.0.0.1:1400/websocket/api", g [PlayDiscover.WEBSOCKET_KEY]);
 			Assert.InRange (DateTime.Parse (g ["max-age"]), sent.AddSeconds (1799), DateTime.Now.AddSeconds (1800));

@@ -101,6 +101,9 @@ namespace PlayControlLite.Tests.Binding {
 			Assert.Equal ("text/plain", body.ContentType);
 			Assert.False (body.ReadFullyOnRequest ());
 			Assert.Equal ("stream", Written ((s, d) => body.Write (Request ("http://127.0.0.1/", "POST"), s, d)));
+			var rest = new byte [8];
+			Assert.Equal (5, ((Java.IO.InputStream) ((IAsyncHttpRequestBody) body).Get ()).Read (rest, 0, 8));
+			Assert.Equal (" body", Encoding.UTF8.GetString (rest, 0, 5));
 
 			var src = new Source ();
 			var parsed = new Done ();

@@ -37,9 +37,10 @@ namespace AndroidAsync.Http.Body
 
         public InputStream Get()
         {
-            // The interface contract needs the Java InputStream itself. This unwraps the .NET
-            // Stream that GetAsStream builds around the returned Java handle.
-            return (GetAsStream() as InputStreamInvoker).BaseInputStream;
+            // The interface contract needs the Java InputStream itself. This turns the .NET Stream
+            // that GetAsStream returns back into one: the Java stream that it reads, or an adapter
+            // around a plain .NET stream.
+            return Java.Lang.Object.GetObject<InputStream>(InputStreamAdapter.ToLocalJniHandle(GetAsStream()), JniHandleOwnership.TransferLocalRef);
         }
 
         internal static IntPtr class_ref

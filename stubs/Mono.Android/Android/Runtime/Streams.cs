@@ -34,8 +34,12 @@ namespace Android.Runtime {
 			BaseInputStream = stream ?? throw new ArgumentNullException (nameof (stream));
 		}
 
+		// An adapter's Java stream gives back the .NET stream it reads.
 		public static Stream FromJniHandle (IntPtr handle, JniHandleOwnership transfer) => handle == IntPtr.Zero ? null :
-			new InputStreamInvoker (Java.Lang.Object.GetObject<Java.IO.InputStream> (handle, transfer));
+			Java.Lang.Object.GetObject<Java.IO.InputStream> (handle, transfer) switch {
+				InputStreamAdapter adapter => adapter.BaseStream,
+				Java.IO.InputStream stream => new InputStreamInvoker (stream),
+			};
 
 		public override int Read (byte [] buffer, int offset, int count) => Math.Max (0, BaseInputStream.Read (buffer, offset, count));
 
