@@ -254,8 +254,9 @@ namespace Speaker {
                     h["type"] = "favoritesList";
                     answer = new JsonObject { ["items"] = new JsonArray(Favorites.Select(f => (JsonNode)new JsonObject { ["id"] = f.Id, ["name"] = f.Name }).ToArray()) };
                 } else {
-                    bool vol = ns == "groupVolume:1" || ns == "playerVolume:1";
-                    string before = (vol ? VolumeBody(g) : PlaybackBody(g)).ToJsonString(), track = TrackBody(g).ToJsonString();
+                    // The namespace whose state the command changes: volume commands their own, the rest playback.
+                    string state = ns == "groupVolume:1" || ns == "playerVolume:1" ? ns : "playback:1";
+                    string before = EventOf(state, g).body.ToJsonString(), track = TrackBody(g).ToJsonString();
                     int? num(string name) => body[name] is JsonValue v && v.TryGetValue(out int n) ? n : null;
                     switch (cmd) {
                         case "play": case "pause": g.Playing = cmd == "play"; break;
@@ -281,10 +282,10 @@ namespace Speaker {
                             break;
                     }
                     if ((bool)h["success"]) {
-                        JsonObject now = vol ? VolumeBody(g) : PlaybackBody(g);
-                        h["type"] = vol ? ns[..^2] : "playbackStatus";
+                        (string type, JsonObject now) = EventOf(state, g);
+                        h["type"] = type;
                         outs.Add((from, Frame(h, now)));
-                        if (now.ToJsonString() != before) outs.AddRange(Events(vol ? ns : "playback:1", g));
+                        if (now.ToJsonString() != before) outs.AddRange(Events(state, g));
                         if (TrackBody(g).ToJsonString() != track) outs.AddRange(Events("playbackMetadata:1", g));
                         return outs;
                     }
