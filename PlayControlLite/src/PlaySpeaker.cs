@@ -142,15 +142,15 @@ namespace PlayControlLite {
         }
 
         public void unsubscribe(string nameSpace) {
-            sendCommand(Unubscribe(nameSpace));
+            sendCommand(Unsubscribe(nameSpace));
         }
 
-        private BaseMessage Unubscribe(string nameSpace) {
+        private BaseMessage Unsubscribe(string nameSpace) {
             string command = UNSUBSCRIBE_CMD;
-            BaseMessage subscribeMessage = new BaseMessage(nameSpace, command);
-            subscribeMessage.getHeader().setNamespace(nameSpace + ":1");
-            subscribeMessage.getHeader().setCommand(command);
-            return subscribeMessage;
+            BaseMessage unsubscribeMessage = new BaseMessage(nameSpace, command);
+            unsubscribeMessage.getHeader().setNamespace(nameSpace + ":1");
+            unsubscribeMessage.getHeader().setCommand(command);
+            return unsubscribeMessage;
         }
 
         public void play() {
@@ -230,7 +230,7 @@ namespace PlayControlLite {
             BaseMessage setMessage = new BaseMessage(PLAYER_VOLUME_NS, command);
             setMessage.getHeader().setNamespace(PLAYER_VOLUME_NS + ":1");
             setMessage.getHeader().setCommand(command);
-            setMessage.getHeader().setSpeakerId(_playerId);
+            setMessage.getHeader().setPlayerId(_playerId);
             BassBody body = new BassBody();
             body.SetBass(basslevel);
             setMessage.setBody(body); 
@@ -530,12 +530,12 @@ public class BaseMessage : MessageInterface {
             this.groupId = groupId;
         }
 
-        public string getSpeakerId()
+        public string getPlayerId()
         {
             return playerId;
         }
 
-        public void setSpeakerId(string playerId)
+        public void setPlayerId(string playerId)
         {
             this.playerId = playerId;
         }
@@ -584,7 +584,7 @@ public class BaseMessage : MessageInterface {
             return nameSpace.Equals(that.getNamespace())
             && command.Equals(that.getCommand())
             && string.Equals(groupId, that.getGroupId())
-            && string.Equals(playerId, that.getSpeakerId())
+            && string.Equals(playerId, that.getPlayerId())
             && string.Equals(householdId, that.getHouseholdId());
         }
     }
