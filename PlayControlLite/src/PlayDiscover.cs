@@ -121,8 +121,8 @@ namespace PlayControlLite {
                             // part becomes its own entry under its trimmed name. Parts without '='
                             // are skipped.
                             string[] group = pair[1].Split(";", 3);
-                            foreach (string pairth in group) {
-                                string[] itempair = pairth.Split("=", 2);
+                            foreach (string part in group) {
+                                string[] itempair = part.Split("=", 2);
                                 if (itempair.Length == 2) {
                                     parsedMessage.Add(itempair[0].Trim(), Regex.Replace(Regex.Replace(Regex.Replace(itempair[1].Trim(), "^\"|\"$", ""), "([^\\\\])\\\\|^\\\\", "$1"), "\\\\\\\\", "\\"));
                                 }
@@ -170,7 +170,6 @@ namespace PlayControlLite {
                 string playerId = parsedMessage.GetValueOrDefault(PLAYER_UUID_KEY);
                
                 if (timeouts.ContainsKey(playerId))  {
-                    Task x = timeouts.GetValueOrDefault(playerId);
                     timeouts.Remove(playerId);
                     }
             }
@@ -280,7 +279,6 @@ namespace PlayControlLite {
                 DatagramPacket receivePacket = new DatagramPacket(new byte[4 * 384], 4 * 384);
                 while (!MainActivity.StopTask)
                 {
-                    long time_started = DateTime.Now.Ticks/ 10000;
                     try
                     {
                         multicastSocket.Receive(receivePacket);
@@ -365,7 +363,7 @@ namespace PlayControlLite {
                 long time_started = 0;
                 do
                 {
-                    time_started = DateTime.Now.Ticks / 10000;
+                    time_started = DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond;
                     // count grows on every loop pass, including each received reply, so after
                     // three passes no more requests go out. Example: send at t=0 sets delay=2000,
                     // and a reply at t=500 leaves a 1500 ms receive timeout.
