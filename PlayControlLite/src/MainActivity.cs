@@ -8,7 +8,7 @@ namespace PlayControlLite {
 
     /// <summary>
     /// Lists the groups that PlayDiscover finds and remote-controls the one chosen through
-    /// PlaySpeaker, one control per job.
+    /// PlaySpeaker, one control per command.
     /// </summary>
     [Activity(Label = "PlayControlLite", MainLauncher = true)]
     public class MainActivity : Activity

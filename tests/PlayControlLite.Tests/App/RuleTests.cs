@@ -1,4 +1,4 @@
-// The rules the app's jobs rest on: how announcements are read, how commands are written, how errors come back.
+// The rules the app rests on: how announcements are read, how commands are written, how errors come back.
 using System;
 using System.Collections.Generic;
 using System.Net;

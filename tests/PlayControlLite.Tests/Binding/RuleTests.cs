@@ -1,4 +1,4 @@
-// The rules and error paths the binding's jobs rest on: Java exceptions, throwing callbacks, failed parses and steps, refused connects.
+// The rules and error paths the binding rests on: Java exceptions, throwing callbacks, failed parses and steps, refused connects.
 using System;
 using System.Collections.Generic;
 using AndroidAsync;

@@ -1,4 +1,4 @@
-// One test per job of the app, run from MainActivity as the host drives it, against the speaker stand-in.
+// One test for each thing the app does, run from MainActivity as the host drives it, against the speaker stand-in.
 using System;
 using System.Linq;
 using Speaker;
@@ -7,11 +7,11 @@ using Xunit;
 namespace PlayControlLite.Tests.App {
 
 	[Collection ("App")]
-	public class JobTests {
+	public class FeatureTests {
 		const string Playing = "PLAYBACK_STATE_PLAYING", Paused = "PLAYBACK_STATE_PAUSED";
 
 		[Fact]
-		public void Job1_Discovery_ListsRepliesAndAnnouncements_EndsAndRunsAgain ()
+		public void Discovery_ListsRepliesAndAnnouncements_EndsAndRunsAgain ()
 		{
 			using var run = new AppRun (new SpeakerDevice (new [] { "Hall" }) { AnnounceInterval = TimeSpan.Zero },
 				new SpeakerDevice (new [] { "Loft" }) { AnswerSearches = false, AnnounceInterval = TimeSpan.FromMilliseconds (300) });
@@ -24,7 +24,7 @@ namespace PlayControlLite.Tests.App {
 		}
 
 		[Fact]
-		public void Job2_Connect_SubscribesAndLeaving_UnsubscribesAndCloses ()
+		public void Connect_SubscribesAndLeaving_UnsubscribesAndCloses ()
 		{
 			using var run = new AppRun ();
 			run.Choose ();
@@ -37,7 +37,7 @@ namespace PlayControlLite.Tests.App {
 		}
 
 		[Fact]
-		public void Job3_PlayPauseNextPrevious_ChangeStateAndAreLogged ()
+		public void PlayPauseNextPrevious_ChangeStateAndAreLogged ()
 		{
 			using var run = new AppRun ();
 			run.Choose ();
@@ -54,7 +54,7 @@ namespace PlayControlLite.Tests.App {
 		}
 
 		[Fact]
-		public void Job4_Volume_SeekStepsAndMuteToggle ()
+		public void Volume_SeekStepsAndMuteToggle ()
 		{
 			using var run = new AppRun ();
 			run.Choose ();
@@ -72,7 +72,7 @@ namespace PlayControlLite.Tests.App {
 		}
 
 		[Fact]
-		public void Job5_Bass_SeekBarSetsIt ()
+		public void Bass_SeekBarSetsIt ()
 		{
 			using var run = new AppRun ();
 			run.Choose ();
@@ -81,7 +81,7 @@ namespace PlayControlLite.Tests.App {
 		}
 
 		[Fact]
-		public void Job6_Favourites_ListLoggedAndLoadingOnePlaysIt ()
+		public void Favourites_ListLoggedAndLoadingOnePlaysIt ()
 		{
 			using var run = new AppRun ();
 			run.Choose ();
@@ -93,7 +93,7 @@ namespace PlayControlLite.Tests.App {
 		}
 
 		[Fact]
-		public void Job7_Household_GroupsSubscriptionLogsGroupsEvent ()
+		public void Household_GroupsSubscriptionLogsGroupsEvent ()
 		{
 			using var run = new AppRun ();
 			run.Choose ();

@@ -1,4 +1,4 @@
-// One test per job of the AndroidAsync binding, through its C# classes on the stand-in runtime.
+// One test for each thing the AndroidAsync binding does, through its C# classes on the stand-in runtime.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -21,7 +21,7 @@ using Xunit;
 
 namespace PlayControlLite.Tests.Binding {
 
-	public class JobTests {
+	public class FeatureTests {
 		static AsyncHttpRequest Request (string uri, string method) => new AsyncHttpRequest (new Java.Net.URI (uri), method);
 
 		static string Written (Action<IDataSink, Done> write)
